@@ -2,7 +2,7 @@
  * Runs a red-eye brush whose cursor size the mouse wheel changes. Releasing the mouse passes the
  * square area under that cursor through the RedEyeRemoval filter and writes the result into the
  * draw area's background image. Wheel events resize the cursor through CursorSize, which rebuilds
- * the shared cursor object. Mouse-up then reads that same size and hotspot to find the area and
+ * the shared cursor object. Mouse-up then takes a box of that same size centred on the click and
  * maps it to image coordinates. It filters a copy of the area and draws the copy back.
  */
 using System;
@@ -116,9 +116,9 @@ namespace ZenneVio.RenmeVex.TouchupTool
             base.OnMouseUp(drawArea, e);
             Point pt = drawArea.TraceDrawAreaPoint(e.Location);
             Rectangle rectWorkArea = new Rectangle(0, 0, drawArea.WorkArea.Width, drawArea.WorkArea.Height);
-            // Cursor here is this class's own property. The click point is moved back by the
-            // current cursor's hotspot to get the top-left of a box the size of the cursor.
-            Rectangle selectRectangle = new Rectangle(pt.X - Cursor.HotSpot.X, pt.Y - Cursor.HotSpot.Y, m_CursorSize.Width, m_CursorSize.Height);
+            // The circle cursor's hotspot is its centre, so the click point is moved back by half
+            // the cursor size to get the top-left of a box the size of the cursor.
+            Rectangle selectRectangle = new Rectangle(pt.X - m_CursorSize.Width / 2, pt.Y - m_CursorSize.Height / 2, m_CursorSize.Width, m_CursorSize.Height);
 
             // A box that runs even partly past the work-area edge is ignored, so clicks too near
             // the border do nothing.

@@ -14,7 +14,6 @@ using System.Resources;
 using System.Drawing.Drawing2D;
 
 using ZenneVio.RenmeVex.Utils;
-using ZenneVio.RenmeVex.Resource;
 using ZenneVio.RenmeVex.DrawEngine;
 using ZenneVio.RenmeVex.ActiveDrawTool;
 using ZenneVio.RenmeVex.Controls;

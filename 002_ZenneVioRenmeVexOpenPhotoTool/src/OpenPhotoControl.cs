@@ -17,7 +17,6 @@ using ZenneVio.RenmeVex.Utils;
 using ZenneVio.RenmeVex.Utils.Common;
 
 using ZenneVio.RenmeVex.Controls;
-using ZenneVio.RenmeVex.Controls.ConfirmDeleteFiles;
 
 namespace ZenneVio.RenmeVex.OpenPhotoTool
 {

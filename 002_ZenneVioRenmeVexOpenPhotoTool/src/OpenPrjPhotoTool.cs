@@ -16,7 +16,7 @@ namespace ZenneVio.RenmeVex.OpenPhotoTool
 
         public override string Name
         {
-            get { return "OpeningPhotoTool"; }
+            get { return "OpenPrjPhotoTool"; }
         }
 
         public override string ToolTips

@@ -29,12 +29,12 @@ namespace ZenneVio.RenmeVex.FrameTool
 				//Normal dispose
 				if (_cursor != null)
 				{
-					// Each assignment makes a new icon handle through GetHicon, so the old handle
-					// is destroyed as well as the Cursor being disposed.
+					// Each assignment makes a new cursor, so the old handle is destroyed as well
+					// as the Cursor being disposed.
 					Utils.CursorTool.DestroyIcon(_cursor.Handle);
 					_cursor.Dispose();
 				}
-				_cursor = new Cursor(_bitmap.GetHicon());
+				_cursor = Utils.CursorTool.CreateCenterTransparentCursor(_bitmap, 1f);
 			}
 		}
 

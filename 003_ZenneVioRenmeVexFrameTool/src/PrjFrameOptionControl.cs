@@ -571,9 +571,9 @@ namespace ZenneVio.RenmeVex.FrameTool
 			_thumbnail = thumb;
 			_overlay = overlay;
 			if (overlay)
-				_filePath = string.Format("{0}\\{1}", Folder.GetOverlalyFrameFolder(), thumbName);
+				_filePath = Path.Combine(Folder.GetOverlalyFrameFolder(), thumbName);
 			else
-				_filePath = string.Format("{0}\\{1}", Folder.GetFrameFolder(), thumbName);
+				_filePath = Path.Combine(Folder.GetFrameFolder(), thumbName);
 		}
 
 		public Image Thumbnail
@@ -620,7 +620,7 @@ namespace ZenneVio.RenmeVex.FrameTool
 			{
 				foreach (FrameInfo fi in frames)
 				{
-					string path = string.Format("{0}\\{1}",
+					string path = Path.Combine(
 						(fi.OverLay ? Folder.GetOverlalyFrameFolder() : Folder.GetFrameFolder()),
 						fi.Name);
 
@@ -634,7 +634,7 @@ namespace ZenneVio.RenmeVex.FrameTool
 					// The thumbnail file name is the frame name with _T inserted near the
 					// extension; a frame whose thumbnail is missing is skipped.
 					thumbName = thumbName.Insert(thumbName.LastIndexOf(".") - 1, "_T");
-					string thumbPath = string.Format("{0}\\{1}",
+					string thumbPath = Path.Combine(
 						(fi.OverLay ? Folder.GetOverlalyFrameFolder() : Folder.GetFrameFolder()),
 						thumbName);
 					if (!File.Exists(thumbPath))

@@ -85,14 +85,22 @@ namespace ZenneVio.RenmeVex.DrawEngine
 		}
 
 		/// <summary>
-		/// Draws onto the background image in work-area coordinates. The canvas shows what was
+		/// Draws onto the background image in work-area coordinates; with no photo open, a blank
+		/// white picture the size of the canvas becomes the background. The canvas shows what was
 		/// drawn once the mouse event that drew it has been handled.
 		/// </summary>
 		public Graphics Graphics
 		{
 			get
 			{
-				if (_graphics == null && _backImage != null)
+				if (_backImage == null)
+				{
+					Bitmap blank = new Bitmap(Math.Max(1, ClientSize.Width), Math.Max(1, ClientSize.Height));
+					using (Graphics g = Graphics.FromImage(blank))
+						g.Clear(Color.White);
+					_backImage = blank;
+				}
+				if (_graphics == null)
 				{
 					Rectangle work = WorkArea;
 					_graphics = Graphics.FromImage(_backImage);

@@ -1,7 +1,7 @@
 /*
- * Where the program keeps its data. The photos and frames folders are settings (PhotoFolder and
- * FrameFolder in the program's configuration), taken relative to the program's folder unless
- * they are full paths.
+ * Where the program keeps its data: the Photos, Frames and Sounds folders lie under one base
+ * folder, the DataFolder setting in the program's configuration (relative to the program's folder
+ * unless a full path; the program's folder itself when not set).
  */
 using System;
 using System.Configuration;
@@ -13,12 +13,12 @@ namespace ZenneVio.RenmeVex.Utils
 	{
 		public static string GetPhotoFolder()
 		{
-			return FromSetting("PhotoFolder", "Photos");
+			return Path.Combine(GetDataFolder(), "Photos");
 		}
 
 		public static string GetFrameFolder()
 		{
-			return FromSetting("FrameFolder", "Frames");
+			return Path.Combine(GetDataFolder(), "Frames");
 		}
 
 		public static string GetOverlalyFrameFolder()
@@ -33,13 +33,12 @@ namespace ZenneVio.RenmeVex.Utils
 
 		public static string GetSoundFolder()
 		{
-			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sounds");
+			return Path.Combine(GetDataFolder(), "Sounds");
 		}
 
-		private static string FromSetting(string key, string defaultFolder)
+		private static string GetDataFolder()
 		{
-			string folder = ConfigurationManager.AppSettings[key] ?? defaultFolder;
-			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
+			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DataFolder"] ?? "");
 		}
 	}
 }
