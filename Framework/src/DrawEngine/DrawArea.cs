@@ -150,9 +150,10 @@ namespace ZenneVio.RenmeVex.DrawEngine
 		{
 			if (_backImage == null)
 				return;
-			ReleaseGraphics();
-			_backImage.RotateFlip(rotateFlipType);
-			Invalidate();
+			// A clone is turned: Mono's libgdiplus does not flip a bitmap that has been drawn on.
+			Bitmap turned = (Bitmap)_backImage.Clone();
+			turned.RotateFlip(rotateFlipType);
+			BackImage = turned;
 			OnUndoChanged();
 		}
 
