@@ -75,7 +75,7 @@ namespace ZenneVio.RenmeVex.Tests
 		}
 
 		[Fact]
-		public void RedEyeClickTakesTheRedOutOfThatSpot()
+		public void RedEyeClickTakesTheRedOutOfThatSpotAndASliderAppliedAfterKeepsIt()
 		{
 			Bitmap picture = Picture(400, 300, Color.FromArgb(90, 140, 200));
 			using (Graphics g = Graphics.FromImage(picture))
@@ -93,6 +93,13 @@ namespace ZenneVio.RenmeVex.Tests
 				foreach (Point spot in new[] { new Point(200, 150), new Point(194, 146), new Point(206, 154) })
 					Assert.True(Pixel(canvas.BackImage, spot.X, spot.Y).R < 10, spot.ToString());
 				Assert.Equal(Color.FromArgb(90, 140, 200).ToArgb(), Pixel(canvas.BackImage, 190, 140).ToArgb());
+
+				ColorSlider brightness = Find<ColorSlider>(form, "csBrightness");
+				Mouse(brightness, "OnMouseDown", MouseButtons.None, Point.Empty);
+				brightness.Value = 200;
+				Find<BitmapButton>(form, "btnApply").PerformClick();
+				Color spotAfter = Pixel(canvas.BackImage, 200, 150);
+				Assert.True(spotAfter.R < spotAfter.G + 10, spotAfter.ToString());
 			}
 		}
 

@@ -3,7 +3,8 @@
  * in WorkArea, and hands its mouse, wheel and key events to the active option. Options work in
  * work-area coordinates (TraceDrawAreaPoint); Graphics draws onto the background image in those
  * same coordinates, so what an option draws lands in the picture. UndoChanged is raised whenever
- * the background changes: a new file, a rotate or flip, or EndCustomDraw(true).
+ * the background changes: a new file, a rotate or flip, EndCustomDraw(true), or a mouse-up that
+ * the active option has handled, since that is where options write into the picture.
  */
 using System;
 using System.Drawing;
@@ -198,6 +199,8 @@ namespace ZenneVio.RenmeVex.DrawEngine
 				_activeOption.OnMouseUp(this, e);
 			AfterOption();
 			Invalidate();
+			if (_activeOption != null)
+				OnUndoChanged();
 		}
 
 		protected override void OnMouseWheel(MouseEventArgs e)
