@@ -2,6 +2,7 @@
  * One test a job, each run through the main window as a user runs it.
  */
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -10,6 +11,7 @@ using ZenneVio.RenmeVex.DrawEngine;
 using ZenneVio.RenmeVex.FrameTool;
 using ZenneVio.RenmeVex.ImageLib;
 using ZenneVio.RenmeVex.OpenPhotoTool;
+using ZenneVio.RenmeVex.Utils;
 using static ZenneVio.RenmeVex.Tests.TestKit;
 
 namespace ZenneVio.RenmeVex.Tests
@@ -107,6 +109,7 @@ namespace ZenneVio.RenmeVex.Tests
 		public void ProjectPhotoStampsTheChosenShapeAndSizeAtTheClick()
 		{
 			string[] paths = Photos("a_blue", Picture(300, 300, Color.Blue), "b_white", Picture(800, 600, Color.White));
+			File.WriteAllText(Path.Combine(Folder.GetPhotoFolder(), "c_broken.png"), "not a picture");
 			using (MainForm form = Start())
 			{
 				DrawArea canvas = Canvas(form);
@@ -121,6 +124,12 @@ namespace ZenneVio.RenmeVex.Tests
 				Assert.Equal(Color.Blue.ToArgb(), Pixel(canvas.BackImage, 400, 300 + side * 2 / 5).ToArgb());
 				Assert.Equal(Color.White.ToArgb(), Pixel(canvas.BackImage, 400 - side * 2 / 5, 300 + side * 2 / 5).ToArgb());
 				Assert.Equal(Color.White.ToArgb(), Pixel(canvas.BackImage, 400, 300 + side * 3 / 5).ToArgb());
+
+				PhotoViewer2 viewer = Find<PhotoViewer2>(form, "photoViewer2");
+				Mouse(viewer, "OnMouseClick", MouseButtons.Left, new Point(10, viewer.ClientSize.Height * 3 / 8));
+				ClickPicture(canvas, new Point(100, 100));
+				Assert.Equal(Color.White.ToArgb(), Pixel(canvas.BackImage, 100, 100).ToArgb());
+				ChooseTool(form, 0);
 			}
 		}
 

@@ -166,6 +166,8 @@ namespace ZenneVio.RenmeVex.OpenPhotoTool
                 return;
             if(_bitmap!=null)            
                 _bitmap.Dispose();
+            // Cleared at once, so a rebuild that fails below leaves no disposed bitmap to stamp.
+            _bitmap = null;
 
             Size profile = new Size();
             switch (_size)
@@ -246,14 +248,20 @@ namespace ZenneVio.RenmeVex.OpenPhotoTool
             // Centre crop: each offset is half the excess, so a 320x180 image cut to a 240x180
             // profile starts at x 40, y 0.
             Bitmap croppedNewBmp = BitmapHelper.Crop(newBmp, profile, (newBmp.Width - profile.Width) / 2, (newBmp.Height - profile.Height) / 2);
+            newBmp.Dispose();
             
             if(candidate!=null)
-                croppedNewBmp = BitmapHelper.CombinateImage(croppedNewBmp, candidate);
+            {
+                Bitmap maskedBmp = BitmapHelper.CombinateImage(croppedNewBmp, candidate);
+                croppedNewBmp.Dispose();
+                croppedNewBmp = maskedBmp;
+            }
             // Rotation comes last, so the mask turns together with the photo.
             _bitmap = BitmapHelper.RotateImage(croppedNewBmp, _angle); 
             
             bmp.Dispose();
             subBmp.Dispose();                        
+            croppedNewBmp.Dispose();
             if(candidate!=null)
                 candidate.Dispose();
 
