@@ -2,6 +2,7 @@
  * One test a job, each run through the main window as a user runs it.
  */
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -137,7 +138,10 @@ namespace ZenneVio.RenmeVex.Tests
 		public void FrameToolStampsAShippedFrameAtTheChosenSize()
 		{
 			string[] paths = Photos("white", Picture(800, 600, Color.White));
+			string companion = Path.Combine(Folder.GetFrameFolder(), "border1_M.png");
+			Picture(100, 100, Color.Lime).Save(companion, ImageFormat.Png);
 			using (MainForm form = Start())
+			try
 			{
 				DrawArea canvas = Canvas(form);
 				canvas.FilePath = paths[0];
@@ -152,6 +156,17 @@ namespace ZenneVio.RenmeVex.Tests
 				Color border = Pixel(canvas.BackImage, 400 - half + half / 10, 300);
 				Assert.True(border.R > 150 && border.G < 60, border.ToString());
 				Assert.Equal(Color.White.ToArgb(), Pixel(canvas.BackImage, 400 - half - 3, 300).ToArgb());
+
+				Find<BitmapButton>(form, "btnSmall").PerformClick();
+				ClickPicture(canvas, new Point(100, 100));
+				Assert.Equal(Color.Lime.ToArgb(), Pixel(canvas.BackImage, 100, 100).ToArgb());
+				PrjFrameOption option = (PrjFrameOption)canvas.ActiveOption;
+				option.Bitmap = null;
+				Assert.Equal(Cursors.Cross, option.Cursor);
+			}
+			finally
+			{
+				File.Delete(companion);
 			}
 		}
 

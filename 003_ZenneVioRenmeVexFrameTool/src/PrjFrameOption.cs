@@ -1,7 +1,7 @@
 /*
  * Stamps a bitmap onto the drawing surface, centred on each mouse press, and shows that same
  * bitmap as the cursor. Setting Bitmap rebuilds the cursor from the image and releases the
- * previous one; until then the base cursor is used.
+ * previous one; until then, and while Bitmap is null, the base cursor is used.
  */
 using System.Drawing;
 using System.Windows.Forms;
@@ -33,8 +33,11 @@ namespace ZenneVio.RenmeVex.FrameTool
 					// as the Cursor being disposed.
 					Utils.CursorTool.DestroyIcon(_cursor.Handle);
 					_cursor.Dispose();
+					_cursor = null;
 				}
-				_cursor = Utils.CursorTool.CreateCenterTransparentCursor(_bitmap, 1f);
+				// A null bitmap leaves no cursor, so the base cursor is used again.
+				if (_bitmap != null)
+					_cursor = Utils.CursorTool.CreateCenterTransparentCursor(_bitmap, 1f);
 			}
 		}
 

@@ -139,7 +139,10 @@ namespace ZenneVio.RenmeVex.FrameTool
 		private void frameListView_SelectedFrameChanged(object sender, EventArgs e)
 		{
 			_angel = 0f;
+			Bitmap previous = this._bitmap;
 			this._bitmap = (Bitmap)this.frameListView.SelectedFrame.Image;
+			if (previous != null)
+				previous.Dispose();
 			UpdateFrame();
 		}
 
@@ -210,10 +213,12 @@ namespace ZenneVio.RenmeVex.FrameTool
 					{
 						string left = fullPath.Substring(0, idx).Trim();
 						string right = fullPath.Substring(idx);
-						string hashPath = string.Format("{0}_M {1}", left, right);
+						string hashPath = string.Format("{0}_M{1}", left, right);
 						if (System.IO.File.Exists(hashPath) )
 						{
-							_frameOption.Bitmap = BitmapHelper.RotateImage(new Bitmap(Image.FromFile(hashPath), size), this._angel);
+							using (Image hashImage = Image.FromFile(hashPath))
+							using (Bitmap scaled = new Bitmap(hashImage, size))
+								_frameOption.Bitmap = BitmapHelper.RotateImage(scaled, this._angel);
 							return;
 						}
 					}
@@ -244,7 +249,10 @@ namespace ZenneVio.RenmeVex.FrameTool
 		/// </summary>
 		public override void Active()
 		{
+			Bitmap previous = this._bitmap;
 			this._bitmap = (Bitmap)this.frameListView.SelectedFrame.Image;
+			if (previous != null)
+				previous.Dispose();
 			if(_bitmap == null || _frameOption == null)
 				return;
 			this.UpdateFrame();
@@ -631,9 +639,9 @@ namespace ZenneVio.RenmeVex.FrameTool
 					}
 
 					string thumbName = fi.Name;
-					// The thumbnail file name is the frame name with _T inserted near the
+					// The thumbnail file name is the frame name with _T inserted before the
 					// extension; a frame whose thumbnail is missing is skipped.
-					thumbName = thumbName.Insert(thumbName.LastIndexOf(".") - 1, "_T");
+					thumbName = thumbName.Insert(thumbName.LastIndexOf("."), "_T");
 					string thumbPath = Path.Combine(
 						(fi.OverLay ? Folder.GetOverlalyFrameFolder() : Folder.GetFrameFolder()),
 						thumbName);
@@ -643,7 +651,17 @@ namespace ZenneVio.RenmeVex.FrameTool
 						continue;
 					}
 					
-					Image thumb = Image.FromFile(thumbPath);
+					Image thumb;
+					try
+					{
+						thumb = Image.FromFile(thumbPath);
+					}
+					catch (Exception e)
+					{
+						// Only this frame is skipped; the loop goes on with the next one.
+						Trace.Error("Can not load frame thumbnail " + fi.Name, e);
+						continue;
+					}
 					// The thumbnail is reduced to 100 by 100, and the image loaded from the file
 					// is disposed after the item is stored.
 					FrameItem item = new FrameItem(thumb.GetThumbnailImage(100, 100, null, IntPtr.Zero), fi.Name, fi.OverLay);
@@ -661,7 +679,7 @@ namespace ZenneVio.RenmeVex.FrameTool
 			}
 			catch (Exception e)
 			{
-				// Any exception ends the loop, so frames added before it stay in the lists.
+				// Any other exception ends the loop, so frames added before it stay in the lists.
 				Trace.Error("Can not load frames ", e);
 			}
 			Trace.Information("End loading frame");
