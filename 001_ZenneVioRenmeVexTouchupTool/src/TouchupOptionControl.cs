@@ -478,7 +478,9 @@ namespace ZenneVio.RenmeVex.TouchupTool
 				picPreview.Image = thumbnail;
 				
 				// Cloning keeps an unfiltered source, so Apply works from the picture as it was
-				// captured rather than from a preview.
+				// captured rather than from a preview. The previous clone is released first.
+				if( tmpBack!=null )
+					tmpBack.Dispose();
 				tmpBack = (Image)DrawArea.BackImage.Clone();
 				
 				Reset();
@@ -565,8 +567,11 @@ namespace ZenneVio.RenmeVex.TouchupTool
 		private void PreviewImage(object sender, EventArgs e)
 		{			
 			// Each value change filters the stored thumbnail rather than the last preview, so
-			// adjustments do not stack.
+			// adjustments do not stack. The last preview is released unless it is the thumbnail.
+			Image lastPreview = picPreview.Image;
 			picPreview.Image = (Image) DoEffect((Bitmap) thumbnail);
+			if( lastPreview!=null && lastPreview!=thumbnail )
+				lastPreview.Dispose();
 		}
 
 		private Bitmap DoEffect(Bitmap img)
@@ -614,6 +619,8 @@ namespace ZenneVio.RenmeVex.TouchupTool
 				thumbnail = DrawArea.BackImage.GetThumbnailImage( picPreview.Width, picPreview.Height,(Image.GetThumbnailImageAbort) null, IntPtr.Zero);
 				picPreview.Image = thumbnail;
 				
+				if( tmpBack!=null )
+					tmpBack.Dispose();
 				tmpBack = (Image) DrawArea.BackImage.Clone();
 				
 				Reset();
