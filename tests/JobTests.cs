@@ -30,6 +30,10 @@ namespace ZenneVio.RenmeVex.Tests
 				Mouse(viewer, "OnMouseClick", MouseButtons.Left, new Point(viewer.ClientSize.Width * 3 / 4, 10));
 				Assert.Equal(paths[1], Canvas(form).FilePath);
 				Assert.Equal(new Size(60, 20), Canvas(form).BackImage.Size);
+
+				File.WriteAllText(paths[0], "not a picture");
+				Mouse(viewer, "OnMouseClick", MouseButtons.Left, new Point(10, 10));
+				Assert.Equal(paths[1], Canvas(form).FilePath);
 			}
 		}
 

@@ -42,16 +42,25 @@ namespace ZenneVio.RenmeVex.DrawEngine
 
 		/// <summary>
 		/// Setting it loads that image file as the background, as a 32-bit copy that can be drawn
-		/// on, and leaves the file unlocked.
+		/// on, and leaves the file unlocked. A file that can't be read as a picture is logged, and
+		/// the canvas stays as it was.
 		/// </summary>
 		public string FilePath
 		{
 			get { return _filePath; }
 			set
 			{
-				using (Image image = Image.FromFile(value))
+				try
 				{
-					BackImage = new Bitmap(image);
+					using (Image image = Image.FromFile(value))
+					{
+						BackImage = new Bitmap(image);
+					}
+				}
+				catch (Exception e)
+				{
+					Utils.Trace.Error("Can not open photo " + value, e);
+					return;
 				}
 				_filePath = value;
 				OnUndoChanged();
