@@ -149,7 +149,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
             Graphics g = Graphics.FromImage(image);
             // The image must be a Bitmap. Only the clone of the box goes through the filter, and
             // the result is drawn back at the same rectangle.
-            Bitmap temp = ((Bitmap)(image)).Clone(selectRectangle, image.PixelFormat);
+            Bitmap temp = ((Bitmap)image).Clone(selectRectangle, image.PixelFormat);
             try
             {
                 // Replace all red pixel by similar color.

@@ -107,7 +107,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			// pictureBox4
 			// 
 			this.pictureBox4.BackColor = System.Drawing.Color.FromArgb(186, 231, 124);
-			this.pictureBox4.Image = ((System.Drawing.Image)(Properties.Resources.saturation));
+			this.pictureBox4.Image = Properties.Resources.saturation;
 			this.pictureBox4.Location = new System.Drawing.Point(21, 120);
 			this.pictureBox4.Name = "pictureBox4";
 			this.pictureBox4.Size = new System.Drawing.Size(55, 45);
@@ -118,7 +118,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			// pictureBox3
 			// 
 			this.pictureBox3.BackColor = System.Drawing.Color.FromArgb(186, 231, 124);
-			this.pictureBox3.Image = ((System.Drawing.Image)(Properties.Resources.brightness));
+			this.pictureBox3.Image = Properties.Resources.brightness;
 			this.pictureBox3.Location = new System.Drawing.Point(21, 65);
 			this.pictureBox3.Name = "pictureBox3";
 			this.pictureBox3.Size = new System.Drawing.Size(65, 48);
@@ -129,7 +129,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			// pictureBox2
 			// 
 			this.pictureBox2.BackColor = System.Drawing.Color.FromArgb(186, 231, 124);
-			this.pictureBox2.Image = ((System.Drawing.Image)(Properties.Resources.constract));
+			this.pictureBox2.Image = Properties.Resources.constract;
 			this.pictureBox2.Location = new System.Drawing.Point(21, 10);
 			this.pictureBox2.Name = "pictureBox2";
 			this.pictureBox2.Size = new System.Drawing.Size(55, 45);
@@ -145,7 +145,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			// csContrast
 			// 
 			this.csContrast.BackColor = System.Drawing.Color.FromArgb(186, 231, 124);
-			this.csContrast.BackImage = ((System.Drawing.Image)(Properties.Resources.back));
+			this.csContrast.BackImage = Properties.Resources.back;
 			this.csContrast.BorderRoundRectSize = new System.Drawing.Size(8, 8);
 			this.csContrast.CustomMouseDownSFX = null;
 			this.csContrast.LargeChange = ((System.UInt32)(5));
@@ -154,13 +154,13 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			this.csContrast.Name = "csContrast";
 			this.csContrast.Size = new System.Drawing.Size(125, 32);
 			this.csContrast.SmallChange = ((System.UInt32)(1));
-			this.csContrast.Thumb = ((System.Drawing.Image)(Properties.Resources.thumb));
+			this.csContrast.Thumb = Properties.Resources.thumb;
 			this.csContrast.ThumbInnerColor = System.Drawing.Color.ForestGreen;
 			this.csContrast.ThumbOuterColor = System.Drawing.Color.DarkRed;
 			this.csContrast.ThumbRoundRectSize = new System.Drawing.Size(8, 8);
 			this.csContrast.UseImage = true;
 			this.csContrast.TabIndex = 5;
-			this.csContrast.ValidImage = ((System.Drawing.Image)(Properties.Resources.value));
+			this.csContrast.ValidImage = Properties.Resources.value;
 			this.csContrast.Value = 0;
 			this.toolTip1.SetToolTip(this.csContrast, "Contrast");
 			this.csContrast.ValueChanged += new System.EventHandler(this.PreviewImage);
@@ -179,10 +179,10 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			this.btnRedRemoval.ImageBorderColor = System.Drawing.Color.Chocolate;
 			this.btnRedRemoval.ImageBorderEnabled = true;
 			this.btnRedRemoval.ImageDropShadow = true;
-			this.btnRedRemoval.ImageFocused = ((System.Drawing.Image)(Properties.Resources.redeye_s));
-			this.btnRedRemoval.ImageInactive = ((System.Drawing.Image)(Properties.Resources.redeye_d));
-			this.btnRedRemoval.ImageMouseOver = ((System.Drawing.Image)(Properties.Resources.redeye_s));
-			this.btnRedRemoval.ImageNormal = ((System.Drawing.Image)(Properties.Resources.redeye));
+			this.btnRedRemoval.ImageFocused = Properties.Resources.redeye_s;
+			this.btnRedRemoval.ImageInactive = Properties.Resources.redeye_d;
+			this.btnRedRemoval.ImageMouseOver = Properties.Resources.redeye_s;
+			this.btnRedRemoval.ImageNormal = Properties.Resources.redeye;
 			this.btnRedRemoval.ImagePressed = null;
 			this.btnRedRemoval.InnerBorderColor = System.Drawing.Color.LightGray;
 			this.btnRedRemoval.InnerBorderColor_Focus = System.Drawing.Color.LightBlue;
@@ -202,7 +202,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			// csBrightness
 			// 
 			this.csBrightness.BackColor = System.Drawing.Color.FromArgb(186, 231, 124);
-			this.csBrightness.BackImage = ((System.Drawing.Image)(Properties.Resources.back));
+			this.csBrightness.BackImage = Properties.Resources.back;
 			this.csBrightness.BorderRoundRectSize = new System.Drawing.Size(8, 8);
 			this.csBrightness.CustomMouseDownSFX = null;
 			this.csBrightness.LargeChange = ((System.UInt32)(5));
@@ -212,11 +212,11 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			this.csBrightness.Name = "csBrightness";
 			this.csBrightness.Size = new System.Drawing.Size(125, 32);
 			this.csBrightness.SmallChange = ((System.UInt32)(1));
-			this.csBrightness.Thumb = ((System.Drawing.Image)(Properties.Resources.thumb));
+			this.csBrightness.Thumb = Properties.Resources.thumb;
 			this.csBrightness.ThumbRoundRectSize = new System.Drawing.Size(8, 8);
 			this.csBrightness.UseImage = true;
 			this.csBrightness.TabIndex = 6;
-			this.csBrightness.ValidImage = ((System.Drawing.Image)(Properties.Resources.value));
+			this.csBrightness.ValidImage = Properties.Resources.value;
 			this.csBrightness.Value = 0;
 			this.toolTip1.SetToolTip(this.csBrightness, "Brightness");
 			this.csBrightness.ValueChanged += new System.EventHandler(this.PreviewImage);
@@ -226,7 +226,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			// csStaturation
 			// 
 			this.csStaturation.BackColor = System.Drawing.Color.FromArgb(186, 231, 124);
-			this.csStaturation.BackImage = ((System.Drawing.Image)(Properties.Resources.back));
+			this.csStaturation.BackImage = Properties.Resources.back;
 			this.csStaturation.BarInnerColor = System.Drawing.Color.White;
 			this.csStaturation.BarOuterColor = System.Drawing.Color.White;
 			this.csStaturation.BarPenColor = System.Drawing.Color.FromArgb(21, 58, 0);
@@ -239,11 +239,11 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			this.csStaturation.Name = "csStaturation";
 			this.csStaturation.Size = new System.Drawing.Size(125, 32);
 			this.csStaturation.SmallChange = ((System.UInt32)(1));
-			this.csStaturation.Thumb = ((System.Drawing.Image)(Properties.Resources.thumb));
+			this.csStaturation.Thumb = Properties.Resources.thumb;
 			this.csStaturation.ThumbRoundRectSize = new System.Drawing.Size(6, 6);
 			this.csStaturation.UseImage = true;
 			this.csStaturation.TabIndex = 7;
-			this.csStaturation.ValidImage = ((System.Drawing.Image)(Properties.Resources.value));
+			this.csStaturation.ValidImage = Properties.Resources.value;
 			this.csStaturation.Value = 0;
 			this.toolTip1.SetToolTip(this.csStaturation, "Saturation");
 			this.csStaturation.ValueChanged += new System.EventHandler(this.PreviewImage);
@@ -282,10 +282,10 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			this.btnFlipY.ImageBorderColor = System.Drawing.Color.Chocolate;
 			this.btnFlipY.ImageBorderEnabled = true;
 			this.btnFlipY.ImageDropShadow = true;
-			this.btnFlipY.ImageFocused = ((System.Drawing.Image)(Properties.Resources.flip_x_s));
+			this.btnFlipY.ImageFocused = Properties.Resources.flip_x_s;
 			this.btnFlipY.ImageInactive = null;
-			this.btnFlipY.ImageMouseOver = ((System.Drawing.Image)(Properties.Resources.flip_x_s));
-			this.btnFlipY.ImageNormal = ((System.Drawing.Image)(Properties.Resources.flip_x));
+			this.btnFlipY.ImageMouseOver = Properties.Resources.flip_x_s;
+			this.btnFlipY.ImageNormal = Properties.Resources.flip_x;
 			this.btnFlipY.ImagePressed = null;
 			this.btnFlipY.InnerBorderColor = System.Drawing.Color.LightGray;
 			this.btnFlipY.InnerBorderColor_Focus = System.Drawing.Color.LightBlue;
@@ -313,10 +313,10 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			this.btnFlipX.ImageBorderColor = System.Drawing.Color.Chocolate;
 			this.btnFlipX.ImageBorderEnabled = true;
 			this.btnFlipX.ImageDropShadow = true;
-			this.btnFlipX.ImageFocused = ((System.Drawing.Image)(Properties.Resources.fli_y_s));
+			this.btnFlipX.ImageFocused = Properties.Resources.fli_y_s;
 			this.btnFlipX.ImageInactive = null;
-			this.btnFlipX.ImageMouseOver = ((System.Drawing.Image)(Properties.Resources.fli_y_s));
-			this.btnFlipX.ImageNormal = ((System.Drawing.Image)(Properties.Resources.flip_y));
+			this.btnFlipX.ImageMouseOver = Properties.Resources.fli_y_s;
+			this.btnFlipX.ImageNormal = Properties.Resources.flip_y;
 			this.btnFlipX.ImagePressed = null;
 			this.btnFlipX.InnerBorderColor = System.Drawing.Color.LightGray;
 			this.btnFlipX.InnerBorderColor_Focus = System.Drawing.Color.LightBlue;
@@ -344,10 +344,10 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			this.btnRotateRight.ImageBorderColor = System.Drawing.Color.Chocolate;
 			this.btnRotateRight.ImageBorderEnabled = true;
 			this.btnRotateRight.ImageDropShadow = true;
-			this.btnRotateRight.ImageFocused = ((System.Drawing.Image)(Properties.Resources.rotate_right_s));
+			this.btnRotateRight.ImageFocused = Properties.Resources.rotate_right_s;
 			this.btnRotateRight.ImageInactive = null;
-			this.btnRotateRight.ImageMouseOver = ((System.Drawing.Image)(Properties.Resources.rotate_right_s));
-			this.btnRotateRight.ImageNormal = ((System.Drawing.Image)(Properties.Resources.rotate_right));
+			this.btnRotateRight.ImageMouseOver = Properties.Resources.rotate_right_s;
+			this.btnRotateRight.ImageNormal = Properties.Resources.rotate_right;
 			this.btnRotateRight.ImagePressed = null;
 			this.btnRotateRight.InnerBorderColor = System.Drawing.Color.LightGray;
 			this.btnRotateRight.InnerBorderColor_Focus = System.Drawing.Color.LightBlue;
@@ -375,10 +375,10 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			this.btnRotateLeft.ImageBorderColor = System.Drawing.Color.Chocolate;
 			this.btnRotateLeft.ImageBorderEnabled = true;
 			this.btnRotateLeft.ImageDropShadow = true;
-			this.btnRotateLeft.ImageFocused = ((System.Drawing.Image)(Properties.Resources.rotate_left_s));
+			this.btnRotateLeft.ImageFocused = Properties.Resources.rotate_left_s;
 			this.btnRotateLeft.ImageInactive = null;
-			this.btnRotateLeft.ImageMouseOver = ((System.Drawing.Image)(Properties.Resources.rotate_left_s));
-			this.btnRotateLeft.ImageNormal = ((System.Drawing.Image)(Properties.Resources.rotate_left));
+			this.btnRotateLeft.ImageMouseOver = Properties.Resources.rotate_left_s;
+			this.btnRotateLeft.ImageNormal = Properties.Resources.rotate_left;
 			this.btnRotateLeft.ImagePressed = null;
 			this.btnRotateLeft.InnerBorderColor = System.Drawing.Color.LightGray;
 			this.btnRotateLeft.InnerBorderColor_Focus = System.Drawing.Color.LightBlue;
@@ -407,10 +407,10 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			this.btnApply.ImageBorderColor = System.Drawing.Color.Chocolate;
 			this.btnApply.ImageBorderEnabled = true;
 			this.btnApply.ImageDropShadow = true;
-			this.btnApply.ImageFocused = ((System.Drawing.Image)(Properties.Resources.apply_s));
-			this.btnApply.ImageInactive = ((System.Drawing.Image)(Properties.Resources.apply_d));
-			this.btnApply.ImageMouseOver = ((System.Drawing.Image)(Properties.Resources.apply_s));
-			this.btnApply.ImageNormal = ((System.Drawing.Image)(Properties.Resources.apply));
+			this.btnApply.ImageFocused = Properties.Resources.apply_s;
+			this.btnApply.ImageInactive = Properties.Resources.apply_d;
+			this.btnApply.ImageMouseOver = Properties.Resources.apply_s;
+			this.btnApply.ImageNormal = Properties.Resources.apply;
 			this.btnApply.ImagePressed = null;
 			this.btnApply.InnerBorderColor = System.Drawing.Color.LightGray;
 			this.btnApply.InnerBorderColor_Focus = System.Drawing.Color.LightBlue;
@@ -429,7 +429,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			// TouchupOptionControl
 			// 
 			this.BackColor = System.Drawing.Color.DimGray;
-			this.BackgroundImage = ((System.Drawing.Image)(Properties.Resources.photo_touchup_bg));
+			this.BackgroundImage = Properties.Resources.photo_touchup_bg;
 			this.Controls.Add(this.basePanel1);
 			this.Controls.Add(this.btnFlipY);
 			this.Controls.Add(this.btnFlipX);
@@ -474,7 +474,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 		{
 			if( DrawArea!=null && DrawArea.BackImage!=null)
 			{	
-				thumbnail = DrawArea.BackImage.GetThumbnailImage( picPreview.Width, picPreview.Height,(Image.GetThumbnailImageAbort) null, IntPtr.Zero);
+				thumbnail = DrawArea.BackImage.GetThumbnailImage( picPreview.Width, picPreview.Height, null, IntPtr.Zero);
 				picPreview.Image = thumbnail;
 				
 				// Cloning keeps an unfiltered source, so Apply works from the picture as it was
@@ -495,7 +495,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			}
 			DrawArea.Focus();
 			// The draw area gets focus first, so clicks for the red-eye option go to the canvas.
-			OnOptionSelect( (OptionObject) m_RedEyeRemovalOption );
+			OnOptionSelect( m_RedEyeRemovalOption );
 		}
 
 		private void btnApply_Click(object sender, System.EventArgs e)
@@ -507,7 +507,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 				// The background change is wrapped in BeginCustomDraw/EndCustomDraw, with
 				// BackGroundOption selected beforehand and cleared afterwards.
 				DrawArea.BeginCustomDraw();
-				DrawArea.BackImage = (Image) DoEffect((Bitmap)(Image)tmpBack);
+				DrawArea.BackImage = DoEffect((Bitmap)tmpBack);
 				// Reset comes after DoEffect because it rewrites the slider values that DoEffect
 				// reads.
 				Reset();
@@ -516,7 +516,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 				OnOptionSelect(null);
 				// The thumbnail is rebuilt from the new back image so later previews start from
 				// the applied result.
-				thumbnail = DrawArea.BackImage.GetThumbnailImage( picPreview.Width, picPreview.Height,(Image.GetThumbnailImageAbort) null, IntPtr.Zero);
+				thumbnail = DrawArea.BackImage.GetThumbnailImage( picPreview.Width, picPreview.Height, null, IntPtr.Zero);
 				picPreview.Image = thumbnail;
 			}
 		}
@@ -569,7 +569,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 			// Each value change filters the stored thumbnail rather than the last preview, so
 			// adjustments do not stack. The last preview is released unless it is the thumbnail.
 			Image lastPreview = picPreview.Image;
-			picPreview.Image = (Image) DoEffect((Bitmap) thumbnail);
+			picPreview.Image = DoEffect((Bitmap) thumbnail);
 			if( lastPreview!=null && lastPreview!=thumbnail )
 				lastPreview.Dispose();
 		}
@@ -578,7 +578,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 		{
 			// Before any picture is loaded, thumbnail is null, so the preview is cleared instead
 			// of filtered.
-			if(Object.Equals(img, null))
+			if(img == null)
 			{
 				return null;
 			}
@@ -616,7 +616,7 @@ namespace ZenneVio.RenmeVex.TouchupTool
 		{
 			if( DrawArea.BackImage!=null)
 			{				
-				thumbnail = DrawArea.BackImage.GetThumbnailImage( picPreview.Width, picPreview.Height,(Image.GetThumbnailImageAbort) null, IntPtr.Zero);
+				thumbnail = DrawArea.BackImage.GetThumbnailImage( picPreview.Width, picPreview.Height, null, IntPtr.Zero);
 				picPreview.Image = thumbnail;
 				
 				if( tmpBack!=null )
