@@ -213,11 +213,11 @@ namespace ZenneVio.RenmeVex.FrameTool
 					{
 						string left = fullPath.Substring(0, idx).Trim();
 						string right = fullPath.Substring(idx);
-						string hashPath = string.Format("{0}_M{1}", left, right);
-						if (System.IO.File.Exists(hashPath) )
+						string companionPath = string.Format("{0}_M{1}", left, right);
+						if (System.IO.File.Exists(companionPath) )
 						{
-							using (Image hashImage = Image.FromFile(hashPath))
-							using (Bitmap scaled = new Bitmap(hashImage, size))
+							using (Image companionImage = Image.FromFile(companionPath))
+							using (Bitmap scaled = new Bitmap(companionImage, size))
 								_frameOption.Bitmap = BitmapHelper.RotateImage(scaled, this._angel);
 							return;
 						}

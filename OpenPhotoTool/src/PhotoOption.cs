@@ -204,7 +204,7 @@ namespace ZenneVio.RenmeVex.OpenPhotoTool
             }
             
 
-            Bitmap candidate = null;
+            Bitmap mask = null;
 
             System.Drawing.Bitmap bmp = (Bitmap)Image.FromFile(_filePath);
             Bitmap subBmp = null;
@@ -232,16 +232,16 @@ namespace ZenneVio.RenmeVex.OpenPhotoTool
             switch(_shape)
             {
                 case PhotoShape.Rectangle:
-                    candidate = null;
+                    mask = null;
                     break;
                 case PhotoShape.Sequare:
-                    candidate = null;
+                    mask = null;
                     break;
                 case PhotoShape.Heart:
-                    candidate = new Bitmap(Properties.Resources.HeartStar, profile);
+                    mask = new Bitmap(Properties.Resources.HeartStar, profile);
                     break;
                 case PhotoShape.Oval:
-                    candidate = new Bitmap(Properties.Resources.oval, profile);
+                    mask = new Bitmap(Properties.Resources.oval, profile);
                     break;
             }
 
@@ -250,9 +250,9 @@ namespace ZenneVio.RenmeVex.OpenPhotoTool
             Bitmap croppedNewBmp = BitmapHelper.Crop(newBmp, profile, (newBmp.Width - profile.Width) / 2, (newBmp.Height - profile.Height) / 2);
             newBmp.Dispose();
             
-            if(candidate!=null)
+            if(mask!=null)
             {
-                Bitmap maskedBmp = BitmapHelper.CombinateImage(croppedNewBmp, candidate);
+                Bitmap maskedBmp = BitmapHelper.CombinateImage(croppedNewBmp, mask);
                 croppedNewBmp.Dispose();
                 croppedNewBmp = maskedBmp;
             }
@@ -262,8 +262,8 @@ namespace ZenneVio.RenmeVex.OpenPhotoTool
             bmp.Dispose();
             subBmp.Dispose();                        
             croppedNewBmp.Dispose();
-            if(candidate!=null)
-                candidate.Dispose();
+            if(mask!=null)
+                mask.Dispose();
 
             // Reached only when every step above completed.
             _bUpdatePhoto = false;
