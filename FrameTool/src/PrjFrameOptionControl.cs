@@ -139,11 +139,20 @@ namespace ZenneVio.RenmeVex.FrameTool
 		private void frameListView_SelectedFrameChanged(object sender, EventArgs e)
 		{
 			_angel = 0f;
+			LoadSelectedFrame();
+			UpdateFrame();
+		}
+
+		/// <summary>
+		/// Loads the selected frame's full-size image and then releases the one it replaces, so a
+		/// load that fails keeps the old one.
+		/// </summary>
+		private void LoadSelectedFrame()
+		{
 			Bitmap previous = this._bitmap;
 			this._bitmap = (Bitmap)this.frameListView.SelectedFrame.Image;
 			if (previous != null)
 				previous.Dispose();
-			UpdateFrame();
 		}
 
 		private void btnSmall_Click(object sender, EventArgs e)
@@ -249,10 +258,7 @@ namespace ZenneVio.RenmeVex.FrameTool
 		/// </summary>
 		public override void Active()
 		{
-			Bitmap previous = this._bitmap;
-			this._bitmap = (Bitmap)this.frameListView.SelectedFrame.Image;
-			if (previous != null)
-				previous.Dispose();
+			LoadSelectedFrame();
 			if(_bitmap == null || _frameOption == null)
 				return;
 			this.UpdateFrame();
